@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace MediaPlayerLib
+{
+	[ComVisible(false)]
+	public delegate void _DMediaPlayerEvents_DblClickEventHandler();
+}
