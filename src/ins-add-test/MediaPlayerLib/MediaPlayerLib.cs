@@ -84,6 +84,13 @@ namespace MediaPlayerLib
         [DispId(0x1b)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern short GetStatus();
+        public virtual extern event _DMediaPlayerEvents_PlayingEventHandler Playing;
+        public virtual extern event _DMediaPlayerEvents_ClickEventHandler Click;
+        public virtual extern event _DMediaPlayerEvents_DblClickEventHandler DblClick;
+        public virtual extern event _DMediaPlayerEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _DMediaPlayerEvents_MouseMoveEventHandler MouseMove;
+        public virtual extern event _DMediaPlayerEvents_MouseUpEventHandler MouseUp;
+        public virtual extern event _DMediaPlayerEvents_FinishEventHandler Finish;
     }
 
     [TypeLibType(TypeLibTypeFlags.FHidden)]
