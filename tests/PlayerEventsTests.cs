@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using MediaPlayerLib;
 using MediaPlayerLib.Stubs;
@@ -68,4 +69,18 @@ public class PlayerEventsTests
 
 		Assert.Empty(heard);
 	}
+
+	[Fact]
+	public void DroppedProviderUnadvisesEverySinkWhenCollected()
+	{
+		ListenAndDrop();
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		control.Raise(sink => sink.Playing());
+
+		Assert.Empty(heard);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	void ListenAndDrop() => Connect().Playing += () => heard.Add("Playing");
 }

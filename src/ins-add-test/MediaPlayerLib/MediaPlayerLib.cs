@@ -575,7 +575,7 @@ namespace MediaPlayerLib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseConnectionPoint();
             GC.SuppressFinalize(this);
         }
     }

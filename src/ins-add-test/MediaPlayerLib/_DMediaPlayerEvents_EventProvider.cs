@@ -48,7 +48,12 @@ namespace MediaPlayerLib
             remove { this.remove_Finish(value); }
         }
 
-        public void Finalize()
+        ~_DMediaPlayerEvents_EventProvider()
+        {
+            this.ReleaseConnectionPoint();
+        }
+
+        private void ReleaseConnectionPoint()
         {
             Monitor.Enter(this);
             try
