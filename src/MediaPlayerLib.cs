@@ -199,12 +199,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_PlayingDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_PlayingDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -221,12 +221,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_ClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_ClickDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -243,12 +243,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_DblClickDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_DblClickDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -265,12 +265,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseDownDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_MouseDownDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -287,12 +287,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseMoveDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_MouseMoveDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -309,12 +309,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_MouseUpDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_MouseUpDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -331,12 +331,12 @@ namespace MediaPlayerLib
                 {
                     this.Init();
                 }
-                _DMediaPlayerEvents_SinkHelper obj2 = new _DMediaPlayerEvents_SinkHelper();
+                _DMediaPlayerEvents_SinkHelper sinkHelper = new _DMediaPlayerEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FinishDelegate = handler;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+                sinkHelper.m_dwCookie = pdwCookie;
+                sinkHelper.m_FinishDelegate = handler;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
             {
@@ -359,11 +359,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_PlayingDelegate != null) && obj2.m_PlayingDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_PlayingDelegate != null) && sinkHelper.m_PlayingDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -391,11 +391,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_ClickDelegate != null) && obj2.m_ClickDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_ClickDelegate != null) && sinkHelper.m_ClickDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -423,11 +423,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_DblClickDelegate != null) && obj2.m_DblClickDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_DblClickDelegate != null) && sinkHelper.m_DblClickDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -455,11 +455,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_MouseDownDelegate != null) && obj2.m_MouseDownDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_MouseDownDelegate != null) && sinkHelper.m_MouseDownDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -487,11 +487,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_MouseMoveDelegate != null) && obj2.m_MouseMoveDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_MouseMoveDelegate != null) && sinkHelper.m_MouseMoveDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -519,11 +519,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_MouseUpDelegate != null) && obj2.m_MouseUpDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_MouseUpDelegate != null) && sinkHelper.m_MouseUpDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -551,11 +551,11 @@ namespace MediaPlayerLib
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        _DMediaPlayerEvents_SinkHelper obj2 = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((obj2.m_FinishDelegate != null) && obj2.m_FinishDelegate.Equals(handler))
+                        _DMediaPlayerEvents_SinkHelper sinkHelper = (_DMediaPlayerEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_FinishDelegate != null) && sinkHelper.m_FinishDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);

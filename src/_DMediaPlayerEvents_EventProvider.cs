@@ -60,9 +60,9 @@ namespace MediaPlayerLib
             {
                 if (this.m_ConnectionPoint != null)
                 {
-                    foreach (_DMediaPlayerEvents_SinkHelper obj2 in this.m_aEventSinkHelpers)
+                    foreach (_DMediaPlayerEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
                     {
-                        this.m_ConnectionPoint.Unadvise(obj2.m_dwCookie);
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                     }
                     Marshal.ReleaseComObject(this.m_ConnectionPoint);
                 }
