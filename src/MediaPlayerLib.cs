@@ -6,7 +6,7 @@ namespace MediaPlayerLib
     using System.Runtime.InteropServices;
     using System.Threading;
 
-    [TypeLibType((short) 0x22)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("MediaPlayerLib._DMediaPlayerEvents\0\0")]
     [Guid("CCB442B1-0C42-47B1-8F19-E726B5B796F6")]
@@ -580,7 +580,7 @@ namespace MediaPlayerLib
         }
     }
 
-    [Guid("4D1CFC00-6F35-48B8-A726-E06DBE53829F"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short) 0x1010)]
+    [Guid("4D1CFC00-6F35-48B8-A726-E06DBE53829F"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [ComImport]
     public interface _DMediaPlayer
     {
