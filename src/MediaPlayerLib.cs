@@ -184,9 +184,9 @@ namespace MediaPlayerLib
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            Guid rIID = new Guid(new byte[] { 0xb3, 0xd7, 0x17, 0x86, 0x4a, 0x84, 0x47, 0x4a, 140, 10, 0x15, 0x68, 0x8a, 0x20, 0x35, 0xbc });
+            Guid rIID = typeof(_DMediaPlayerEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref rIID, out pCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
